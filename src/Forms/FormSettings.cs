@@ -3,9 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using BelriRix.Data;
 using BelriRix.Properties;
-using BelriRix.UserData;
 using BelriRix.Utility;
 using BelriRix.Monitor;
 using BelriRix.Utility.ErrorsAndCodes;
@@ -13,10 +11,9 @@ using Newtonsoft.Json;
 
 using BelriRix.Utility.Uploader;
 using System.ComponentModel.Design;
-using BelriRix.Localization;
+using BelriRix.Setup.Localization;
 using BelriRix.JSONMessages;
 using BelriRix.Connection;
-using BelriRix.Notifications;
 
 namespace BelriRix.Forms
 {

@@ -18,7 +18,7 @@ namespace BelriRix.Forms
 
         private void Report(string Message)
         {
-            APIWrapperA.Report(Message);
+            APIWrapper.Report(Message);
         }
 
         public ReportForm()

@@ -61,4 +61,16 @@ namespace BelriRix.JSONMessages
             public CheckForUpdates() { }
         }
         #endregion
+        #region Upload
+        /// <summary>
+        /// Carries the activities that wait for upload, serialized as "activities".
+        /// </summary>
+        public sealed class Upload : Request
+        {
+            [JsonProperty(PropertyName = "activities")]
+            public Activities activities { get; set; }
+
+            public Upload() { }
+        }
+        #endregion
 }

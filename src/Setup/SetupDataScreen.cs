@@ -173,7 +173,7 @@ namespace BelriRix.Setup
             }
             // This runs on the calling thread, not through bwTestConnection, and its return value
             // is not used.
-            APIWrapperA.TestConnection(tbUserName.Text, tbSecurityKey.Text);
+            APIWrapper.TestConnection(tbUserName.Text, tbSecurityKey.Text);
         }
 
         public override void SetDefaultButton(bool _set)

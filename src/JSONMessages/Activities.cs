@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace BelriRix.JSONMessages
+{
+    public class Activities : List<Activity>
+    {
+    }
+}
