@@ -53,22 +53,35 @@ int GetLastInputInfo(LASTINPUTINFO *plii)
     return ok;
 }
 
-/* The window manager's active window, or else the window that has the input focus. */
+/* The window manager's active window; else the focused window, which under PointerRoot focus
+ * is the one below the pointer. A child window stands for its top-level window. */
 void *GetForegroundWindow(void)
 {
     Display *dpy = XOpenDisplay(NULL);
     unsigned long count = 0;
-    Window w = 0;
-    int revert;
+    Window w = 0, root, parent, child, *children;
+    unsigned int n;
+    int revert, x, y;
+    unsigned int mask;
     if (!dpy) return NULL;
-    unsigned char *data = property(dpy, DefaultRootWindow(dpy), "_NET_ACTIVE_WINDOW", XA_WINDOW, &count);
+    root = DefaultRootWindow(dpy);
+    unsigned char *data = property(dpy, root, "_NET_ACTIVE_WINDOW", XA_WINDOW, &count);
     if (data) {
         w = *(Window *)data;
         XFree(data);
     }
     if (!w) {
         XGetInputFocus(dpy, &w, &revert);
-        if (w == PointerRoot || w == None) w = 0;
+        if (w == PointerRoot) {
+            for (w = root; XQueryPointer(dpy, w, &parent, &child, &x, &y, &x, &y, &mask) && child; )
+                w = child;
+        }
+        while (w && w != root && XQueryTree(dpy, w, &root, &parent, &children, &n)) {
+            if (children) XFree(children);
+            if (parent == root) break;
+            w = parent;
+        }
+        if (w == root || w == None) w = 0;
     }
     XCloseDisplay(dpy);
     return (void *)(uintptr_t)w;
