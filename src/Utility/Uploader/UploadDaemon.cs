@@ -33,8 +33,13 @@ namespace BelriRix.Utility.Uploader
         public static event EventHandler<EventArgs> UploadStarted;
         public static event EventHandler<UploadEventArgs> Uploaded;
 
+        /// <summary>
+        /// Starts the periodic upload; a second call starts it anew with the present interval.
+        /// </summary>
         public static void Start()
         {
+            if (timer != null)
+                timer.Dispose();
             int interval = Settings.Default.iUploadInterval * 1000;
             timer = new Timer(OnTimer, null, interval, interval);
         }
