@@ -44,6 +44,8 @@ namespace BelriRix.Tests
                 if (!(form is FormSettings))
                     form.Dispose();
             }
+            if (Directory.Exists(Folder))
+                Directory.Delete(Folder, true);
         }
 
         private void CloseBoxes()
