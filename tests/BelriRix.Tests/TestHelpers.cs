@@ -135,7 +135,8 @@ namespace BelriRix.Tests
 
         public void Dispose()
         {
-            process.Kill();
+            if (!process.HasExited)
+                process.Kill();
             process.WaitForExit();
             File.Delete(Store);
         }
