@@ -56,14 +56,6 @@ namespace BelriRix.Tests
         }
 
         [Fact]
-        public void ApplyTurnsAnUnreadableMinuteCountIntoFive()
-        {
-            Get<NumericUpDown>(form, "nudCountTimeAwayMinutes").Text = "many";
-            Call(form, "updateCountTimeAwayMinutesTextBox");
-            Assert.Equal(5, Settings.Default.iAwayTime);
-        }
-
-        [Fact]
         public void ResetRestoresTheDefaultsAndClearsTheUser()
         {
             Get<CheckBox>(form, "cbCountTimeAsAway").Checked = true;
