@@ -68,7 +68,7 @@ namespace BelriRix.Setup
             this.pnlTop.Controls.Add(this.lbTitle);
             this.pnlTop.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnlTop.Name = "pnlTop";
-            this.pnlTop.Size = new System.Drawing.Size(361, 56);
+            this.pnlTop.Size = new System.Drawing.Size(374, 56);
             // 
             // lbTitle
             // 
@@ -76,14 +76,14 @@ namespace BelriRix.Setup
             this.lbTitle.Font = new System.Drawing.Font("Microsoft Sans Serif", 11F, System.Drawing.FontStyle.Bold);
             this.lbTitle.Location = new System.Drawing.Point(12, 6);
             this.lbTitle.Name = "lbTitle";
-            this.lbTitle.Size = new System.Drawing.Size(337, 20);
+            this.lbTitle.Size = new System.Drawing.Size(350, 20);
             // 
             // lbSubTitle
             // 
             this.lbSubTitle.BackColor = System.Drawing.Color.Transparent;
             this.lbSubTitle.Location = new System.Drawing.Point(12, 28);
             this.lbSubTitle.Name = "lbSubTitle";
-            this.lbSubTitle.Size = new System.Drawing.Size(337, 26);
+            this.lbSubTitle.Size = new System.Drawing.Size(350, 26);
             // 
             // pnlScreens
             // 
@@ -99,13 +99,13 @@ namespace BelriRix.Setup
             this.pnlBottom.Controls.Add(this.bCancel);
             this.pnlBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.pnlBottom.Name = "pnlBottom";
-            this.pnlBottom.Size = new System.Drawing.Size(361, 47);
+            this.pnlBottom.Size = new System.Drawing.Size(374, 47);
             // 
             // bBack
             // 
             this.bBack.BackColor = System.Drawing.Color.WhiteSmoke;
             this.bBack.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.bBack.Location = new System.Drawing.Point(95, 11);
+            this.bBack.Location = new System.Drawing.Point(108, 11);
             this.bBack.Name = "bBack";
             this.bBack.Size = new System.Drawing.Size(80, 25);
             this.bBack.TabIndex = 1;
@@ -116,7 +116,7 @@ namespace BelriRix.Setup
             // 
             this.bNext.BackColor = System.Drawing.Color.WhiteSmoke;
             this.bNext.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.bNext.Location = new System.Drawing.Point(181, 11);
+            this.bNext.Location = new System.Drawing.Point(194, 11);
             this.bNext.Name = "bNext";
             this.bNext.Size = new System.Drawing.Size(80, 25);
             this.bNext.TabIndex = 0;
@@ -127,7 +127,7 @@ namespace BelriRix.Setup
             // 
             this.bCancel.BackColor = System.Drawing.Color.WhiteSmoke;
             this.bCancel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.bCancel.Location = new System.Drawing.Point(267, 11);
+            this.bCancel.Location = new System.Drawing.Point(280, 11);
             this.bCancel.Name = "bCancel";
             this.bCancel.Size = new System.Drawing.Size(80, 25);
             this.bCancel.TabIndex = 2;
@@ -138,7 +138,7 @@ namespace BelriRix.Setup
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.White;
-            this.ClientSize = new System.Drawing.Size(361, 421);
+            this.ClientSize = new System.Drawing.Size(374, 421);
             this.Controls.Add(this.pnlScreens);
             this.Controls.Add(this.pnlBottom);
             this.Controls.Add(this.pnlTop);
