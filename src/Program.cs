@@ -29,7 +29,7 @@ namespace BelriRix
                 Application.Run(new FormSetup());
 
             uiThread = new Control();
-            uiThread.CreateControl();
+            // Reading the handle creates it on this thread, which BeginInvoke needs.
             IntPtr handle = uiThread.Handle;
 
             UserState userState = UserState.Instance;
@@ -48,7 +48,6 @@ namespace BelriRix
             trayIcon.Icon = FormSettings.Instance.Icon;
             trayIcon.Text = Application.ProductName;
             trayIcon.ContextMenuStrip = menu;
-            trayIcon.DoubleClick += (s, e) => FormSettings.Instance.Show();
             trayIcon.Visible = true;
 
             Application.Run();
