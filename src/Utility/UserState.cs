@@ -97,6 +97,7 @@ namespace BelriRix.Utility
         public void Set_LaunchAtStartUp(bool launch)
         {
             LaunchAtStartUp = launch;
+            RegistryWorker.SetStartup(launch);
             UpdateConfigFile();
         }
 

@@ -4,6 +4,7 @@ using BelriRix.Connection;
 using BelriRix.Forms;
 using BelriRix.Properties;
 using BelriRix.Utility;
+using Microsoft.Win32;
 using Xunit;
 
 namespace BelriRix.Tests
@@ -86,6 +87,33 @@ namespace BelriRix.Tests
             Assert.True(UserState.Instance.DoTracking);
             Assert.True(Get<Label>(form, "lbActive").Visible);
             Assert.True(Get<Button>(form, "bPause").Visible);
+        }
+
+        [Fact]
+        public void LaunchAtStartupBoxSetsTheLogInEntry()
+        {
+            using (RegistryKey run = Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run"))
+            {
+                object found = run.GetValue(Application.ProductName);
+                CheckBox box = Get<CheckBox>(form, "cbLaunchAtStartup");
+                try
+                {
+                    box.Checked = true;
+                    box.Checked = false;
+                    Assert.False(RegistryWorker.GetStartup());
+                    Assert.False(UserState.Instance.LaunchAtStartUp);
+
+                    box.Checked = true;
+                    Assert.True(RegistryWorker.GetStartup());
+                }
+                finally
+                {
+                    if (found == null)
+                        run.DeleteValue(Application.ProductName, false);
+                    else
+                        run.SetValue(Application.ProductName, found);
+                }
+            }
         }
 
         [Fact]
