@@ -75,14 +75,16 @@ namespace BelriRix.Setup
         }
 
         /// <summary>
-        /// Runs on the worker thread. If the call throws, Result holds a bool instead of a
-        /// Response, so the completion handler treats it like a missing response.
+        /// Runs on the worker thread, with the credentials read on the UI thread as its argument.
+        /// If the call throws, the error is shown here and Result holds a bool instead of a
+        /// Response, so the completion handler shows nothing more.
         /// </summary>
         private void bwTestConnection_DoWork(object sender, DoWorkEventArgs e)
         {
             try
             {
-                e.Result = APIWrapper.TestConnection(tbUserName.Text, tbSecurityKey.Text);
+                string[] credentials = (string[])e.Argument;
+                e.Result = APIWrapper.TestConnection(credentials[0], credentials[1]);
              }
             catch (Exception ex)
             {
@@ -118,7 +120,7 @@ namespace BelriRix.Setup
                             Notifier.ErrorFree(new ErrorCode(er, true));
                     }
                 }
-                else
+                else if (!(e.Result is bool))
                     Notifier.ErrorFree(new ErrorCode(Codes.ERRCODE_EMPTY_FIELDS));
             }
             catch (Exception ex)
@@ -146,7 +148,7 @@ namespace BelriRix.Setup
             bTestConnection.Enabled = false;
             pbProgress.Image = Properties.Resources.progressThrobber;
             pbProgress.Visible = true;
-            bwTestConnection.RunWorkerAsync();
+            bwTestConnection.RunWorkerAsync(new string[] { tbUserName.Text, tbSecurityKey.Text });
         }
 
         private void TestConnectionCompleted()

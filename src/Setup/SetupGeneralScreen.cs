@@ -19,16 +19,23 @@ namespace BelriRix.Setup
         }
 
         /// <summary>
-        /// Copies every control into the settings object. Nothing is persisted here, and any
-        /// exception is swallowed, so a failure partway leaves earlier settings changed and later
-        /// ones untouched.
+        /// Copies every control into the settings object. Nothing is persisted here. A failure to
+        /// write the startup entry is shown and the other settings are still copied; any other
+        /// exception is swallowed.
         /// </summary>
         public override void Save()
         {
             try
             {
                 Properties.Settings.Default.bAutoStart = cbLaunchAtStartup.Checked;
-                RegistryWorker.SetStartup(Properties.Settings.Default.bAutoStart);
+                try
+                {
+                    RegistryWorker.SetStartup(Properties.Settings.Default.bAutoStart);
+                }
+                catch (Exception ex)
+                {
+                    Notifier.ErrorDialog(ex);
+                }
                 Properties.Settings.Default.bRemindLogAwayTime = cbRemindLogAwayTimeOnReturn.Checked;
                 Properties.Settings.Default.bCountTimeAsAway = cbCountTimeAsAway.Checked;
                 // TryParse writes 0 to its out argument when parsing fails, so the 5 here does not
@@ -62,23 +69,25 @@ namespace BelriRix.Setup
         {
             string folder = tbPathToLog.Text;
 
-            FolderBrowserDialog fb = new FolderBrowserDialog();
-            fb.Description = Messages.title_SelectFolder;
-            fb.ShowNewFolderButton = true;
-            fb.SelectedPath = folder;
-
-            DialogResult result = fb.ShowDialog();
-            if (result == DialogResult.OK)
+            using (FolderBrowserDialog fb = new FolderBrowserDialog())
             {
-                folder = fb.SelectedPath;
-                if (!(SystemUtilities.HasWriteAccessToFolder(folder)))
+                fb.Description = Messages.title_SelectFolder;
+                fb.ShowNewFolderButton = true;
+                fb.SelectedPath = folder;
+
+                DialogResult result = fb.ShowDialog();
+                if (result == DialogResult.OK)
                 {
-                    Notifier.ErrorDialog(String.Format(Messages.error_CantOpenFolder, folder));
-                    return;
-                }
-                else
-                {
-                    tbPathToLog.Text = folder;
+                    folder = fb.SelectedPath;
+                    if (!(SystemUtilities.HasWriteAccessToFolder(folder)))
+                    {
+                        Notifier.ErrorDialog(String.Format(Messages.error_CantOpenFolder, folder));
+                        return;
+                    }
+                    else
+                    {
+                        tbPathToLog.Text = folder;
+                    }
                 }
             }
         }
