@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace BelriRix.Utility
 {
@@ -18,7 +19,8 @@ namespace BelriRix.Utility
 
         /// <summary>
         /// Returns null when formatting fails, for example on an invalid format string, so callers
-        /// must check the result.
+        /// must check the result. The invariant culture keeps the Gregorian calendar whatever the
+        /// user's culture is.
         /// </summary>
         public static string DateToString(DateTime dt, string format, bool ToUniversalTime = true)
         {
@@ -26,10 +28,10 @@ namespace BelriRix.Utility
             {
                 if (ToUniversalTime == true)
                 {
-                    return dt.ToUniversalTime().ToString(format);
+                    return dt.ToUniversalTime().ToString(format, CultureInfo.InvariantCulture);
                 }
 
-                return dt.ToString(format);
+                return dt.ToString(format, CultureInfo.InvariantCulture);
             }
             catch
             {

@@ -94,13 +94,15 @@ namespace BelriRix.Utility.ErrorsAndCodes
         /// <summary>
         /// The output is "Code:" (if shown), then "Message:", then the exception (if any). Message
         /// and AdditionalMessage are joined by a newline, and an empty Message falls back to
-        /// AdditionalMessage alone. The joined text is stored back into Message.
+        /// AdditionalMessage alone. Message itself is left as it is, so every call gives the same
+        /// text.
         /// </summary>
         public override string ToString()
         {
             // Normalises null to empty so the format calls never receive null.
             if (string.IsNullOrEmpty(AdditionalMessage))
                 AdditionalMessage = "";
+            String message = Message;
             if (Exception != null)
             {
                 if (ShowCode)
@@ -110,8 +112,8 @@ namespace BelriRix.Utility.ErrorsAndCodes
                     else
                     {
                         if (!string.IsNullOrEmpty(AdditionalMessage))
-                            Message = Message + '\n' + AdditionalMessage;
-                        return string.Format("Code: {0}\nMessage: {1}\n{2}", iCode, Message, Exception);
+                            message = Message + '\n' + AdditionalMessage;
+                        return string.Format("Code: {0}\nMessage: {1}\n{2}", iCode, message, Exception);
                     }
                 }
                 else
@@ -121,8 +123,8 @@ namespace BelriRix.Utility.ErrorsAndCodes
                     else
                     {
                         if (!string.IsNullOrEmpty(AdditionalMessage))
-                            Message = Message + '\n' + AdditionalMessage;
-                        return string.Format("Message: {0}\n{1}", Message, Exception);
+                            message = Message + '\n' + AdditionalMessage;
+                        return string.Format("Message: {0}\n{1}", message, Exception);
                     }
                 }
             }
@@ -135,8 +137,8 @@ namespace BelriRix.Utility.ErrorsAndCodes
                     else
                     {
                         if (!string.IsNullOrEmpty(AdditionalMessage))
-                            Message = Message + '\n' + AdditionalMessage;
-                        return string.Format("Code: {0}\nMessage: {1}", iCode, Message);
+                            message = Message + '\n' + AdditionalMessage;
+                        return string.Format("Code: {0}\nMessage: {1}", iCode, message);
                     }
                 }
                 else
@@ -146,8 +148,8 @@ namespace BelriRix.Utility.ErrorsAndCodes
                     else
                     {
                         if (!string.IsNullOrEmpty(AdditionalMessage))
-                            Message = Message + '\n' + AdditionalMessage;
-                        return string.Format("Message: {0}", Message);
+                            message = Message + '\n' + AdditionalMessage;
+                        return string.Format("Message: {0}", message);
                     }
                 }
             }

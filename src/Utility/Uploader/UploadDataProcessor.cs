@@ -116,6 +116,7 @@ namespace BelriRix.Utility.Uploader
             // The first row only opens a chunk; it never closes one.
             bool firstRun = true;
             DoNotAddCount = 0;
+            donotsendacts.Clear();
             Activities groupedActivities = new Activities();
             foreach (DataRow row in dtTimeLine.Rows)
             {
@@ -189,9 +190,9 @@ namespace BelriRix.Utility.Uploader
                                                    EscapeSql(chunkdb.IsManual), EscapeSql(chunkdb.TaskName), EscapeSql(chunkdb.AppDetails)));
                     if (existing == "0")
                     {
-                        insertedCount++;
                         db.ExecuteScalar(String.Format(TrackerDatabaseWorker.insertActivity, EscapeSql(chunkdb.Name), EscapeSql(chunkdb.Start), EscapeSql(chunkdb.End),
                                                        EscapeSql(chunkdb.ProcessName), EscapeSql(chunkdb.IsManual), EscapeSql(chunkdb.TaskName), EscapeSql(chunkdb.AppDetails), "PENDING"));
+                        insertedCount++;
                     }
                 }
                 catch (Exception ex)
