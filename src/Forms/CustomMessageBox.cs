@@ -156,6 +156,7 @@ namespace BelriRix.Forms
             this.bYes.Text = "&Yes";
             this.bYes.UseVisualStyleBackColor = false;
             this.bYes.Visible = false;
+            this.bYes.Click += new EventHandler(this.bYes_Click);
 
             this.bNo.BackColor = Color.WhiteSmoke;
             this.bNo.DialogResult = DialogResult.No;
@@ -170,6 +171,7 @@ namespace BelriRix.Forms
             this.bNo.Text = "&No";
             this.bNo.UseVisualStyleBackColor = false;
             this.bNo.Visible = false;
+            this.bNo.Click += new EventHandler(this.bNo_Click);
 
             this.bAbort.BackColor = Color.WhiteSmoke;
             this.bAbort.DialogResult = DialogResult.Abort;
@@ -184,6 +186,7 @@ namespace BelriRix.Forms
             this.bAbort.Text = "&Abort";
             this.bAbort.UseVisualStyleBackColor = false;
             this.bAbort.Visible = false;
+            this.bAbort.Click += new EventHandler(this.bAbort_Click);
 
             this.bRetry.BackColor = Color.WhiteSmoke;
             this.bRetry.DialogResult = DialogResult.Retry;
@@ -198,6 +201,7 @@ namespace BelriRix.Forms
             this.bRetry.Text = "&Retry";
             this.bRetry.UseVisualStyleBackColor = false;
             this.bRetry.Visible = false;
+            this.bRetry.Click += new EventHandler(this.bRetry_Click);
 
             this.bIgnore.BackColor = Color.WhiteSmoke;
             this.bIgnore.DialogResult = DialogResult.Ignore;
@@ -212,6 +216,7 @@ namespace BelriRix.Forms
             this.bIgnore.Text = "&Ignore";
             this.bIgnore.UseVisualStyleBackColor = false;
             this.bIgnore.Visible = false;
+            this.bIgnore.Click += new EventHandler(this.bIgnore_Click);
 
             this.lbHide.AutoSize = true;
             this.lbHide.Location = new Point(30, 144);
@@ -392,6 +397,14 @@ namespace BelriRix.Forms
             this.bRetry.Location = new Point(this.bAbort.Right + del, this.bAbort.Top);
             this.bIgnore.Location = new Point(this.bRetry.Right + del, this.bAbort.Top);
 
+            // Yes, No and Cancel take the three-button row, so No does not cover Cancel.
+            if (_buttons == CustomMessageBoxButtons.YesNoCancel)
+            {
+                this.bYes.Location = this.bAbort.Location;
+                this.bNo.Location = this.bRetry.Location;
+                this.bCancel.Location = this.bIgnore.Location;
+            }
+
             // A lone Ok button is centred on its own rather than sitting in the left slot of a
             // pair.
             if (_buttons == CustomMessageBoxButtons.OK)
@@ -529,11 +542,11 @@ namespace BelriRix.Forms
             {
                 if (owner == null) return _ShowDialog(null, message, caption, buttons, icon);
                 // When the owner lives on another thread, the box is created on the owner's thread
-                // through its message queue.
+                // through its message queue, and this thread waits for the user's answer.
                 if (owner.InvokeRequired)
                 {
                     int res = 0;
-                    owner.BeginInvoke(new MethodInvoker(() => { res = _ShowDialog(owner, message, caption, buttons, icon); }));
+                    owner.Invoke(new MethodInvoker(() => { res = _ShowDialog(owner, message, caption, buttons, icon); }));
                     return res;
                 }
                 else return _ShowDialog(owner, message, caption, buttons, icon);
@@ -583,8 +596,9 @@ namespace BelriRix.Forms
                 box.TopMost = true;
                 box.timerClose.Interval = 60000;
 
-                if (owner == null) return (int)box.ShowDialog();
-                return (int)box.ShowDialog(owner);
+                int result = owner == null ? (int)box.ShowDialog() : (int)box.ShowDialog(owner);
+                box.Dispose();
+                return result;
 
                 #endregion
             }
@@ -766,7 +780,7 @@ namespace BelriRix.Forms
                         }
                     case CustomMessageBoxIcon.Exclamation:
                         {
-                            MessageBeep(0x00000038);
+                            MessageBeep(0x00000030);
                             break;
                         }
                     case CustomMessageBoxIcon.Hand:

@@ -88,7 +88,8 @@ namespace BelriRix.Forms
             bTestConnection.Enabled = false;
             pbProgress.Image = Properties.Resources.progressThrobber;
             pbProgress.Visible = true;
-            bwTestConnection.RunWorkerAsync();
+            // The worker gets the credentials as read here, on the UI thread.
+            bwTestConnection.RunWorkerAsync(new string[] { tbUserName.Text, tbSecurityKey.Text });
         }
 
         /// <summary>
@@ -363,25 +364,26 @@ namespace BelriRix.Forms
         void ChangePathToLogsDialog()
         {
             string path = tbPathToLog.Text;
-            FolderBrowserDialog fbd = new FolderBrowserDialog();
-
-            fbd.Description = Messages.title_SelectFolder;
-            fbd.ShowNewFolderButton = true;
-            fbd.SelectedPath = path;
-
-            DialogResult dr = fbd.ShowDialog();
-            if (dr == DialogResult.OK)
+            using (FolderBrowserDialog fbd = new FolderBrowserDialog())
             {
-                path = fbd.SelectedPath;
-                #region CHECK IF USER CAN WRITE INTO FOLDER
-                if(!SystemUtilities.HasWriteAccessToFolder(path))
+                fbd.Description = Messages.title_SelectFolder;
+                fbd.ShowNewFolderButton = true;
+                fbd.SelectedPath = path;
+
+                DialogResult dr = fbd.ShowDialog();
+                if (dr == DialogResult.OK)
                 {
-                    Notifier.ErrorDialog(new ErrorCode(Codes.ERROR_NO_ACCESS_TO_FOLDER, path, true), null, null);
-                    return;
+                    path = fbd.SelectedPath;
+                    #region CHECK IF USER CAN WRITE INTO FOLDER
+                    if(!SystemUtilities.HasWriteAccessToFolder(path))
+                    {
+                        Notifier.ErrorDialog(new ErrorCode(Codes.ERROR_NO_ACCESS_TO_FOLDER, path, true), null, null);
+                        return;
+                    }
+                    #endregion
+                    tbPathToLog.Text = path;
+                    userState.Set_PathToLogs(path);
                 }
-                #endregion
-                tbPathToLog.Text = path;
-                userState.Set_PathToLogs(path);
             }
         }
 
@@ -493,6 +495,7 @@ namespace BelriRix.Forms
             if(!APIWrapper.IsUserSet)
             {
                 Notifier.ErrorDialog(Codes.ERRCODE_AUTH_FAILED, null, null);
+                return;
             }
             UploadNow();
         }
@@ -542,11 +545,12 @@ namespace BelriRix.Forms
         {
             try
             {
-                e.Result = APIWrapper.TestConnection(tbUserName.Text, tbSecurityKey.Text);
+                string[] credentials = (string[])e.Argument;
+                e.Result = APIWrapper.TestConnection(credentials[0], credentials[1]);
             }
             catch (Exception ex)
             {
-                Notifier.ErrorDialog(ex, null, null);
+                Notifier.ErrorDialog(ex, null, this);
                 e.Result = false;
                 throw ex;
             }
@@ -778,6 +782,10 @@ namespace BelriRix.Forms
             {
                 components.Dispose();
             }
+            // The upload and tracking events are static, so a disposed window lets go of them.
+            UploadDaemon.Uploaded -= OnUploaded;
+            UploadDaemon.UploadStarted -= OnUploadStarted;
+            userState.TrackingChanged -= OnTrackingChanged;
             base.Dispose(disposing);
         }
 

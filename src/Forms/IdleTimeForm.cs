@@ -80,9 +80,9 @@ namespace BelriRix.Forms
         private void Record()
         {
             string description = "";
-            // Lowercasing means the placeholder counts as "no text" in any letter case. In that
-            // case the chosen button's name, or "Idle", becomes the description.
-            if (tbDescription.Text.ToLower() != _tmp)
+            // Lowercasing means the placeholder counts as "no text" in any letter case, as does an
+            // empty box. In that case the chosen button's name, or "Idle", becomes the description.
+            if (tbDescription.Text.ToLower() != _tmp && !string.IsNullOrEmpty(tbDescription.Text))
             {
                 description = tbDescription.Text;
             }
