@@ -1,8 +1,11 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using BelriRix.Controls;
 using BelriRix.Forms;
+using BelriRix.Forms.Controls;
 using BelriRix.JSONMessages;
 using BelriRix.Utility;
 using BelriRix.Utility.ErrorsAndCodes;
@@ -29,7 +32,9 @@ namespace BelriRix.Tests
         public void ErrorCodeTextComesFromTheErrorsResources()
         {
             Assert.Equal("Code: -85\nMessage: EMPTY_FIELDS", new ErrorCode(Codes.ERRCODE_EMPTY_FIELDS).ToString());
-            Assert.Equal("Message: CONNECTION_FAILURE\nrefused", new ErrorCode(Codes.ERRCODE_CONNECTION_FAILURE, "refused", false).ToString());
+            ErrorCode refused = new ErrorCode(Codes.ERRCODE_CONNECTION_FAILURE, "refused", false);
+            Assert.Equal("Message: CONNECTION_FAILURE\nrefused", refused.ToString());
+            Assert.Equal("Message: CONNECTION_FAILURE\nrefused", refused.ToString());
             Assert.Equal("Code: -2\nMessage: CONNECTION_FAILURE", ErrorCode(ErrorResponse.CreateFromCode(new ErrorCode(Codes.ERRCODE_CONNECTION_FAILURE))));
         }
 
@@ -82,6 +87,34 @@ namespace BelriRix.Tests
 
             Assert.Equal("Code: -70\nMessage: AUTH_FAILED", WaitForBox());
             Assert.Contains("AUTH_FAILED", File.ReadAllText(Directory.GetFiles(Folder)[0]));
+        }
+
+        [Fact]
+        public void ModalBoxAskedForFromAnotherThreadGivesTheAnswerBack()
+        {
+            Form owner = new Form();
+            owner.Show();
+            int answer = -1;
+            Thread worker = new Thread(() => answer = CustomMessageBox.ShowDialog(owner, "Go on?", null, CustomMessageBoxButtons.OkCancel, CustomMessageBoxIcon.Question));
+            worker.Start();
+
+            Assert.True(Pump(() => !worker.IsAlive));
+            Assert.Equal("Go on?", WaitForBox());
+            Assert.Equal((int)DialogResult.Cancel, answer);
+        }
+
+        [Fact]
+        public void ModelessBoxShowsEveryButtonAndAnAnswerClosesIt()
+        {
+            CustomMessageBox.Show("Save the changes?", null, CustomMessageBoxButtons.YesNoCancel, CustomMessageBoxIcon.Exclamation);
+            CustomMessageBox box = Application.OpenForms.OfType<CustomMessageBox>().Last();
+            Button[] row = new[] { "bYes", "bNo", "bCancel" }.Select(b => Get<Button>(box, b)).ToArray();
+
+            Assert.All(row, b => Assert.True(b.Visible));
+            Assert.False(row[0].Bounds.IntersectsWith(row[1].Bounds) || row[1].Bounds.IntersectsWith(row[2].Bounds) || row[0].Bounds.IntersectsWith(row[2].Bounds));
+
+            Click(box, "bNo");
+            Assert.True(box.IsDisposed);
         }
 
         [Fact]

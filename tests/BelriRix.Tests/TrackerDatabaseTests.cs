@@ -1,7 +1,9 @@
 using System;
 using System.Data;
 using System.Data.SQLite;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using BelriRix.Database;
 using BelriRix.Forms;
@@ -34,7 +36,16 @@ namespace BelriRix.Tests
             Assert.Equal("15:37", Get<Label>(form, "lbIdleSinceTime").Text);
             Assert.Equal("5m 11s", Get<Label>(form, "lbDurationT").Text);
 
-            Click(form, "bMeeting");
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("th-TH");
+            try
+            {
+                Click(form, "bMeeting");
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
 
             DataRow row = Activities().Single();
             Assert.Equal("Meeting", row["name"]);
@@ -56,7 +67,12 @@ namespace BelriRix.Tests
 
             Click(ShowIdleTimeForm(), "bRecord");
 
-            Assert.Equal(new[] { "Code review", "Idle" }, Activities().Select(r => (string)r["name"]));
+            form = ShowIdleTimeForm();
+            description = Get<TextBox>(form, "tbDescription");
+            Call(form, "tbDescription_Enter", description, EventArgs.Empty);
+            Call(form, "tbDescription_KeyDown", description, new KeyEventArgs(Keys.Return));
+
+            Assert.Equal(new[] { "Code review", "Idle", "Idle" }, Activities().Select(r => (string)r["name"]));
         }
 
         [Fact]
