@@ -30,8 +30,14 @@ namespace BelriRix.Tests
 
         protected UITest()
         {
-            Settings.Default.Reset();
-            Settings.Default.strFolder = Folder;
+            // Mono's settings setter does not take the lock its getter takes, and the idle timer
+            // reads settings each second; right after Reset the setter would fill the cache
+            // alongside such a read.
+            lock (Settings.Default)
+            {
+                Settings.Default.Reset();
+                Settings.Default.strFolder = Folder;
+            }
             boxWatcher.Tick += (s, e) => CloseBoxes();
             boxWatcher.Start();
         }
