@@ -350,10 +350,9 @@ namespace BelriRix.Forms
             this.rtbMessage.SelectAll();
             this.rtbMessage.SelectionAlignment = HorizontalAlignment.Center;
 
-            Size p = new Size(MaxWidth, MaxHeight);
-            var p1 = this.rtbMessage.GetPreferredSize(p);
+            var preferredSize = this.rtbMessage.GetPreferredSize(new Size(MaxWidth, MaxHeight));
 
-            this.rtbMessage.Size = new Size(p1.Width + 12, p1.Height + 4);
+            this.rtbMessage.Size = new Size(preferredSize.Width + 12, preferredSize.Height + 4);
 
             // The text box is clamped to its 800-pixel maximum height, so once it reaches that
             // height the rest of the text can only be reached by scrolling.
@@ -663,7 +662,7 @@ namespace BelriRix.Forms
                 
                 #endregion
             }
-            catch (Exception exc) { exc = exc; }
+            catch { }
         }
 
         internal static void Show(
@@ -837,7 +836,7 @@ namespace BelriRix.Forms
         MessageBoxButtons buttons,
         MessageBoxIcon icon)
         {
-            return CustomMessageBox.ShowDialog(owner, message, caption, CustomMessageBoxConverter.toButtons(buttons), CustomMessageBoxConverter.toIcons(icon)); ;
+            return CustomMessageBox.ShowDialog(owner, message, caption, CustomMessageBoxConverter.toButtons(buttons), CustomMessageBoxConverter.toIcons(icon));
         }
 
         #endregion

@@ -129,11 +129,11 @@ namespace BelriRix.Forms
                     lbUploadingNow.Visible = false;
 
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
@@ -343,15 +343,13 @@ namespace BelriRix.Forms
                     userState.CountTimeAway_Minutes = newMinutes;
                 }
             }
-            catch (FormatException ex)
+            catch (FormatException)
             {
                 userState.CountTimeAway_Minutes = 5;
                 nudCountTimeAwayMinutes.Text = string.Format("{0}", 5);
-                ex.ToString();
             }
-            catch (OverflowException ex)
+            catch (OverflowException)
             {
-                ex.ToString();
                 userState.CountTimeAway_Minutes = 5;
                 nudCountTimeAwayMinutes.Text = string.Format("{0}", 5);
             }

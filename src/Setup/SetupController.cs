@@ -149,7 +149,7 @@ namespace BelriRix.Setup
         {
             // Steps through the enum by its number, so page order is the numeric order of
             // SetupScreenMode.
-            SetScreen((SetupScreenMode)(++_screen));
+            SetScreen(++_screen);
         }
 
         /// <summary>
@@ -157,7 +157,7 @@ namespace BelriRix.Setup
         /// </summary>
         public void BackScreen()
         {
-            SetScreen((SetupScreenMode)(--_screen));
+            SetScreen(--_screen);
         }
 
         /// <summary>
@@ -292,10 +292,8 @@ namespace BelriRix.Setup
                 SetActualVisible();
                 _owner.Refresh();
                 var next = _next as Button;
-                {
-                    if (next != null)
-                        next.NotifyDefault(true);
-                }
+                if (next != null)
+                    next.NotifyDefault(true);
                 // Runs after Next is made default, so a page's own choice of default button wins.
                 actual.SetDefaultButton(true);
 

@@ -64,12 +64,10 @@ namespace BelriRix.Utility.Uploader
                                              string chunk_start_time, string chunk_end_time, string chunk_app_details = null)
         {
             string Name;
-            string ProcessName = chunk_process_name;
             if (String.IsNullOrEmpty(chunk_window_title))
                 Name = chunk_process_name;
             else
                 Name = chunk_window_title;
-            string Start = chunk_start_time;
             string End = chunk_end_time;
             // Parsing expects exactly the literal " UTC" suffix; on any other format the error is
             // logged and End stays equal to Start.
@@ -80,7 +78,7 @@ namespace BelriRix.Utility.Uploader
                     End =
                    DataConverter.DateToString(
                        DateTime.ParseExact(chunk_end_time,
-                                           "yyyy'-'MM'-'dd'T'HH':'mm':'ss' UTC'",
+                                           DataConverter.date_format_utc,
                                            CultureInfo.InvariantCulture,
                                            DateTimeStyles.AssumeUniversal).AddSeconds(1), true);
                 }
@@ -89,7 +87,7 @@ namespace BelriRix.Utility.Uploader
                     Notifier.DebugError(ex, null);
                 }
             }
-            Activity chunkActivity = new Activity(Name, Start, End, ProcessName, "0", null, chunk_app_details);
+            Activity chunkActivity = new Activity(Name, chunk_start_time, End, chunk_process_name, "0", null, chunk_app_details);
             return chunkActivity;
         }
 
@@ -122,14 +120,12 @@ namespace BelriRix.Utility.Uploader
             {
                 try
                 {
-                    row["id"].ToString();
                     string process_name = row["process_name"].ToString();
                     string window_title = row["window_title"].ToString();
                     string app_details = row["app_details"].ToString();
                     if (app_details == "")
                         app_details = null;
-                    DateTime _time = (DateTime)row["time"];
-                    string time = DataConverter.DateToString(_time, false);
+                    string time = DataConverter.DateToString((DateTime)row["time"], false);
                     if (firstRun)
                     {
                         currentAppName = process_name;
