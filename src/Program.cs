@@ -34,7 +34,7 @@ namespace BelriRix
 
             UserState userState = UserState.Instance;
             APIWrapper.SetUser(userState.UserName, userState.SecurityKey);
-            userState.DOTracking(true, false);
+            userState.SetTracking(true, false);
             WindowTracker.Start();
             IdleTracking.Show += IdleTracking_Show;
             IdleTracking.Start();

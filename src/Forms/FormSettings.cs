@@ -611,12 +611,12 @@ namespace BelriRix.Forms
 
         private void bPause_Click(object sender, EventArgs e)
         {
-            userState.DOTracking(false, true);
+            userState.SetTracking(false, true);
         }
 
         private void bResume_Click(object sender, EventArgs e)
         {
-            userState.DOTracking(true, true);
+            userState.SetTracking(true, true);
         }
 
         /// <summary>

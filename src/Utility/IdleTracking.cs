@@ -28,7 +28,7 @@ namespace BelriRix.Utility
                 isIdle = value;
                 if (isIdle)
                 {
-                    UserState.Instance.DOTracking(false, false);
+                    UserState.Instance.SetTracking(false, false);
                     BelriRix.Utility.Uploader.UploadDaemon.Pause();
                 }
                 else
@@ -38,7 +38,7 @@ namespace BelriRix.Utility
                     {
                         TrackerDatabaseWorker.LogIdle(UserState.Instance.RemindLogAwayTimeOnReturn);
                     }
-                    UserState.Instance.DOTracking(true, false);
+                    UserState.Instance.SetTracking(true, false);
                     BelriRix.Utility.Uploader.UploadDaemon.Resume();
                 }
                 OnIdleChanged(new EventArgs());

@@ -143,7 +143,7 @@ namespace BelriRix.Utility
 
         public event EventHandler<EventArgs> TrackingChanged;
 
-        public void DOTracking(bool doTracking, bool byUser)
+        public void SetTracking(bool doTracking, bool byUser)
         {
             DoTracking = doTracking;
             WasPausedByUser = !doTracking && byUser;

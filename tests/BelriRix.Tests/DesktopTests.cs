@@ -36,19 +36,19 @@ namespace BelriRix.Tests
             Form window = new Form() { Text = "Tracked " + Guid.NewGuid(), StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(0, 0, 400, 300) };
             window.Show();
             Input();
-            UserState.Instance.DOTracking(true, false);
+            UserState.Instance.SetTracking(true, false);
             WindowTracker.Start();
             try
             {
                 Assert.True(Pump(() => Records(window.Text) > 0));
 
-                UserState.Instance.DOTracking(false, true);
+                UserState.Instance.SetTracking(false, true);
                 Thread.Sleep(1500);
                 int paused = Records(window.Text);
                 Pump(() => false, 2500);
                 Assert.Equal(paused, Records(window.Text));
 
-                UserState.Instance.DOTracking(true, true);
+                UserState.Instance.SetTracking(true, true);
                 Assert.True(Pump(() => Records(window.Text) > paused));
             }
             finally
@@ -65,7 +65,7 @@ namespace BelriRix.Tests
             Settings.Default.bRemindLogAwayTime = false;
             FormSettings form = FormSettings.Instance;
             form.Show();
-            UserState.Instance.DOTracking(true, false);
+            UserState.Instance.SetTracking(true, false);
             Input();
             IdleTracking.Start();
             try

@@ -23,7 +23,7 @@ namespace BelriRix.Tests
         public override void Dispose()
         {
             form.Hide();
-            UserState.Instance.DOTracking(true, false);
+            UserState.Instance.SetTracking(true, false);
             base.Dispose();
         }
 
