@@ -389,7 +389,7 @@ namespace BelriRix.Forms
 
         #region Event Handlers
 
-        private void FormSetup_Load(object sender, EventArgs e)
+        private void FormSettings_Load(object sender, EventArgs e)
         {
         }
 
@@ -646,7 +646,7 @@ namespace BelriRix.Forms
 
         private void tbSecurityKey_LostFocus(object sender = null, EventArgs e = null)
         {
-            ChangePassword();
+            ChangeSecurityKey();
         }
 
         /// <summary>
@@ -663,7 +663,7 @@ namespace BelriRix.Forms
         /// <summary>
         /// This is the same rule as ChangeUser, applied to the security key.
         /// </summary>
-        private void ChangePassword()
+        private void ChangeSecurityKey()
         {
             if (userState.SecurityKey == tbSecurityKey.Text) return;
             userState.Set_SecurityKey(tbSecurityKey.Text);
@@ -675,8 +675,8 @@ namespace BelriRix.Forms
         protected override void WndProc(ref Message m)
         {
             // The session-end query arrives before the close request that logoff or shutdown
-            // sends. Setting the flag here lets MainForm_FormClosing allow that close instead of
-            // hiding the window and blocking the session from ending.
+            // sends. Setting the flag here lets FormSettings_FormClosing allow that close instead
+            // of hiding the window and blocking the session from ending.
             if (m.Msg.Equals(WM_QUERYENDSESSION)) // 0x11
             {
                 systemShutdown = true;
@@ -689,7 +689,7 @@ namespace BelriRix.Forms
         /// keeps its state. Only a close that follows a session-end query goes through, and the
         /// flag is cleared so the next close is cancelled again.
         /// </summary>
-        private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void FormSettings_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (systemShutdown)
             {
@@ -1341,8 +1341,8 @@ namespace BelriRix.Forms
             this.Name = "FormSettings";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "VelleTro Tracker Settings for Windows";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
-            this.Load += new System.EventHandler(this.FormSetup_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormSettings_FormClosing);
+            this.Load += new System.EventHandler(this.FormSettings_Load);
             this.VisibleChanged += new System.EventHandler(this.FormSettings_VisibleChanged);
             this.tcMain.ResumeLayout(false);
             this.tpDataTransfer.ResumeLayout(false);

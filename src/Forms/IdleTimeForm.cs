@@ -34,7 +34,7 @@ namespace BelriRix.Forms
         /// <summary>
         /// Placeholder text of the description box
         /// </summary>
-        private string _tmp = "... or enter a description";
+        private string placeholderText = "... or enter a description";
 
         #endregion
 
@@ -47,9 +47,9 @@ namespace BelriRix.Forms
         private IdleTimeForm()
         {
             InitializeComponent();
-            // Replaces the designer text, so the placeholder shown always equals _tmp, which every
-            // placeholder check compares against.
-            tbDescription.Text = _tmp;
+            // Replaces the designer text, so the placeholder shown always equals placeholderText,
+            // which every placeholder check compares against.
+            tbDescription.Text = placeholderText;
             // Focus changes clear and restore the placeholder, alongside the Enter, Leave and
             // click handlers wired in the designer.
             tbDescription.GotFocus += new EventHandler(tbDescription_GotFocus);
@@ -82,7 +82,7 @@ namespace BelriRix.Forms
             string description = "";
             // Lowercasing means the placeholder counts as "no text" in any letter case, as does an
             // empty box. In that case the chosen button's name, or "Idle", becomes the description.
-            if (tbDescription.Text.ToLower() != _tmp && !string.IsNullOrEmpty(tbDescription.Text))
+            if (tbDescription.Text.ToLower() != placeholderText && !string.IsNullOrEmpty(tbDescription.Text))
             {
                 description = tbDescription.Text;
             }
@@ -166,12 +166,12 @@ namespace BelriRix.Forms
             }
             // Deleting all typed text brings the placeholder back.
             if (string.IsNullOrEmpty(tbDescription.Text))
-                tbDescription.Text = _tmp;
+                tbDescription.Text = placeholderText;
         }
 
         private void tbDescription_GotFocus(object sender, EventArgs e)
         {
-            if (tbDescription.Text.ToLower() == _tmp)
+            if (tbDescription.Text.ToLower() == placeholderText)
             {
                 // The flag must be set before Text is cleared, because the assignment raises
                 // TextChanged synchronously.
@@ -183,12 +183,12 @@ namespace BelriRix.Forms
         private void tbDescription_LostFocus(object sender, EventArgs e)
         {
             if (string.IsNullOrEmpty(tbDescription.Text))
-                tbDescription.Text = _tmp;
+                tbDescription.Text = placeholderText;
         }
 
         private void tbDescription_Click(object sender, EventArgs e)
         {
-            if (tbDescription.Text.ToLower() == _tmp)
+            if (tbDescription.Text.ToLower() == placeholderText)
             {
                 skipTextChanged = true;
                 tbDescription.Text = "";
@@ -197,7 +197,7 @@ namespace BelriRix.Forms
 
         private void tbDescription_Enter(object sender, EventArgs e)
         {
-            if (tbDescription.Text.ToLower() == _tmp)
+            if (tbDescription.Text.ToLower() == placeholderText)
             {
                 skipTextChanged = true;
                 tbDescription.Text = "";
@@ -207,7 +207,7 @@ namespace BelriRix.Forms
         private void tbDescription_Leave(object sender, EventArgs e)
         {
             if (string.IsNullOrEmpty(tbDescription.Text))
-                tbDescription.Text = _tmp;
+                tbDescription.Text = placeholderText;
         }
 
         private void IdleTimeForm_KeyPress(object sender, KeyPressEventArgs e)
@@ -227,7 +227,7 @@ namespace BelriRix.Forms
 
         private void tbDescription_MouseClick(object sender, MouseEventArgs e)
         {
-            if (tbDescription.Text.ToLower() == _tmp)
+            if (tbDescription.Text.ToLower() == placeholderText)
             {
                 skipTextChanged = true;
                 tbDescription.Text = "";

@@ -10,7 +10,7 @@ namespace BelriRix.Forms
     public class ReportForm : Form
     {
         private System.ComponentModel.IContainer components = null;
-        private System.Windows.Forms.Label lbDescriprion;
+        private System.Windows.Forms.Label lbDescription;
         private System.Windows.Forms.Panel pnlBottom;
         private System.Windows.Forms.Button bReport;
         private System.Windows.Forms.Button bClose;
@@ -26,7 +26,7 @@ namespace BelriRix.Forms
             InitializeComponent();
         }
 
-        private void CloseD()
+        private void CloseForm()
         {
             this.Close();
         }
@@ -43,7 +43,7 @@ namespace BelriRix.Forms
 
         private void bClose_Click(object sender, EventArgs e)
         {
-            CloseD();
+            CloseForm();
         }
 
         protected override void Dispose(bool disposing)
@@ -58,7 +58,7 @@ namespace BelriRix.Forms
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ReportForm));
-            this.lbDescriprion = new System.Windows.Forms.Label();
+            this.lbDescription = new System.Windows.Forms.Label();
             this.pnlBottom = new System.Windows.Forms.Panel();
             this.bReport = new System.Windows.Forms.Button();
             this.bClose = new System.Windows.Forms.Button();
@@ -66,16 +66,16 @@ namespace BelriRix.Forms
             this.pnlBottom.SuspendLayout();
             this.SuspendLayout();
             // 
-            // lbDescriprion
+            // lbDescription
             // 
-            this.lbDescriprion.BackColor = System.Drawing.Color.Transparent;
-            this.lbDescriprion.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F);
-            this.lbDescriprion.Location = new System.Drawing.Point(15, 9);
-            this.lbDescriprion.Name = "lbDescriprion";
-            this.lbDescriprion.Size = new System.Drawing.Size(304, 54);
-            this.lbDescriprion.TabIndex = 1;
-            this.lbDescriprion.Text = "Please describe your issue in detail, including any error messages you've encountered.";
-            this.lbDescriprion.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.lbDescription.BackColor = System.Drawing.Color.Transparent;
+            this.lbDescription.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F);
+            this.lbDescription.Location = new System.Drawing.Point(15, 9);
+            this.lbDescription.Name = "lbDescription";
+            this.lbDescription.Size = new System.Drawing.Size(304, 54);
+            this.lbDescription.TabIndex = 1;
+            this.lbDescription.Text = "Please describe your issue in detail, including any error messages you've encountered.";
+            this.lbDescription.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // pnlBottom
             // 
@@ -141,7 +141,7 @@ namespace BelriRix.Forms
             this.ClientSize = new System.Drawing.Size(335, 264);
             this.Controls.Add(this.tbReport);
             this.Controls.Add(this.pnlBottom);
-            this.Controls.Add(this.lbDescriprion);
+            this.Controls.Add(this.lbDescription);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.KeyPreview = true;

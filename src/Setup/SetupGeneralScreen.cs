@@ -15,7 +15,7 @@ namespace BelriRix.Setup
         {
             InitializeComponent();
             lbDetails.Text = Messages.next_text;
-            LoadX();
+            LoadDefaults();
         }
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace BelriRix.Setup
         /// Only seeds the log path and the 5-minute threshold; the checkboxes keep their designer
         /// defaults (all checked).
         /// </summary>
-        private void LoadX()
+        private void LoadDefaults()
         {
             tbPathToLog.Text = CData.defaultFullPathToUserLogDatabase;
             nudCountTimeAwayMinutes.Text = 5.ToString();
