@@ -70,7 +70,7 @@ namespace BelriRix.Utility.Uploader
                 Name = chunk_window_title;
             string End = chunk_end_time;
             // Parsing expects exactly the literal " UTC" suffix; on any other format the error is
-            // logged and End stays equal to Start.
+            // logged and End stays equal to chunk_start_time.
             if (chunk_start_time == chunk_end_time)
             {
                 try
